@@ -143,11 +143,11 @@ namespace Artech.TemplateEngine
 			{
 				// Returns null when the key holds no value; a value of another type fails at the
 				// cast.
-				return (Artech.Architecture.Common.Objects.KBObject)(Artech.Architecture.Common.Objects.KBObject)(m_Properties["Object"]);
+				return (Artech.Architecture.Common.Objects.KBObject)m_Properties["Object"];
 			}
 			set
 			{
-				m_Properties["Object"] = (object)value;
+				m_Properties["Object"] = value;
 			}
 		}
 
@@ -157,11 +157,11 @@ namespace Artech.TemplateEngine
 		{
 			get
 			{
-				return (Artech.Architecture.Common.Objects.KBObjectPart)(Artech.Architecture.Common.Objects.KBObjectPart)(m_Properties["Part"]);
+				return (Artech.Architecture.Common.Objects.KBObjectPart)m_Properties["Part"];
 			}
 			set
 			{
-				m_Properties["Part"] = (object)value;
+				m_Properties["Part"] = value;
 			}
 		}
 
@@ -171,11 +171,11 @@ namespace Artech.TemplateEngine
 		{
 			get
 			{
-				return (Artech.Packages.Patterns.Objects.PatternInstance)(Artech.Packages.Patterns.Objects.PatternInstance)(m_Properties["Instance"]);
+				return (Artech.Packages.Patterns.Objects.PatternInstance)m_Properties["Instance"];
 			}
 			set
 			{
-				m_Properties["Instance"] = (object)value;
+				m_Properties["Instance"] = value;
 			}
 		}
 
@@ -185,11 +185,11 @@ namespace Artech.TemplateEngine
 		{
 			get
 			{
-				return (Artech.Packages.Patterns.Objects.PatternInstanceElement)(Artech.Packages.Patterns.Objects.PatternInstanceElement)(m_Properties["Element"]);
+				return (Artech.Packages.Patterns.Objects.PatternInstanceElement)m_Properties["Element"];
 			}
 			set
 			{
-				m_Properties["Element"] = (object)value;
+				m_Properties["Element"] = value;
 			}
 		}
 
@@ -282,13 +282,13 @@ namespace Artech.TemplateEngine
 			Artech.Helper.PropertyTable table = new Artech.Helper.PropertyTable();
 			Artech.Helper.PropertySpec spec = null;
 			spec = new Artech.Helper.PropertySpec("Object", typeof(Artech.Architecture.Common.Objects.KBObject), "", "");
-			((PropertyBag)table).Properties.Add(spec);
+			table.Properties.Add(spec);
 			spec = new Artech.Helper.PropertySpec("Part", typeof(Artech.Architecture.Common.Objects.KBObjectPart), "", "");
-			((PropertyBag)table).Properties.Add(spec);
+			table.Properties.Add(spec);
 			spec = new Artech.Helper.PropertySpec("Instance", typeof(Artech.Packages.Patterns.Objects.PatternInstance), "", "");
-			((PropertyBag)table).Properties.Add(spec);
+			table.Properties.Add(spec);
 			spec = new Artech.Helper.PropertySpec("Element", typeof(Artech.Packages.Patterns.Objects.PatternInstanceElement), "", "");
-			((PropertyBag)table).Properties.Add(spec);
+			table.Properties.Add(spec);
 			return table;
 		}
 	
